@@ -49,5 +49,10 @@ public class PlayerControllerExample : MonoBehaviour, PlayerActions.IPlayerActio
         }
     }
 
+    public void OnRotation(UnityEngine.InputSystem.InputAction.CallbackContext context)
+    {
+        // The 2D body turns nothing, so rotation input leaves it as it is.
+    }
+
     #endregion
 }

@@ -25,7 +25,7 @@ public class VirtualJoystickFloating : VirtualJoystick, IPointerDownHandler, IPo
     {
         // The subscription is made before the centre is stored, but it only fires on a later
         // performed event.
-        inputProperty.action.performed += ctx => ActionCalculate(ctx.ReadValue<Vector2>());
+        inputProperty.action.performed += ActionPerformed;
         // Stores the knob's position at the moment of pressing as the centre for every later
         // offset.
         centerPostion = new Vector2(anchoredPosition.x, anchoredPosition.y);
@@ -34,13 +34,18 @@ public class VirtualJoystickFloating : VirtualJoystick, IPointerDownHandler, IPo
 
     public new void OnPointerUp(PointerEventData eventData)
     {
-        // The release hooks ResetAll to performed, so the reset waits for the next action event,
-        // and every handler added earlier stays attached.
-        inputProperty.action.performed += ctx => ResetAll();
+        // The release removes the press handler and resets at once, as the fixed joystick does.
+        inputProperty.action.performed -= ActionPerformed;
+        ResetAll();
     }
 
     #endregion
     #region Additional Methods
+
+    private void ActionPerformed(InputAction.CallbackContext ctx)
+    {
+        ActionCalculate(ctx.ReadValue<Vector2>());
+    }
 
     private void ActionCalculate(Vector2 converted)
     {
@@ -65,7 +70,7 @@ public class VirtualJoystickFloating : VirtualJoystick, IPointerDownHandler, IPo
     private void ResetAll()
     {
         ResetObject();
-        // Clearing the centre makes any move that comes before the next press throw.
+        // The press handler is gone by now, so no move reads the centre before the next press stores it.
         centerPostion = null;
 
     }
