@@ -20,7 +20,7 @@ Console.WriteLine($"2D body velocity, left stick held up: {body2D.GetComponent<R
 InputSystem.Set("<Gamepad>/leftStick", new Vector2());
 Console.WriteLine($"After release: 3D body velocity {body3D.GetComponent<Rigidbody>().velocity}, 2D body velocity {body2D.GetComponent<Rigidbody2D>().velocity}");
 
-VirtualButton button = Control<VirtualButton>("inputProperty", new InputAction("Fire", binding: "<Touch>/button", interactions: "tap"));
+VirtualButton button = Control<VirtualButton>("inputProperty", new InputAction("Fire", binding: "<Touch>/button"));
 UnityEvent<bool> buttonState = new UnityEvent<bool>();
 buttonState.AddListener(state => Console.WriteLine($"Button state event: {state}"));
 Inspector.Set(button, "stateChanged", buttonState);

@@ -38,13 +38,13 @@ public class PlayerActionsExample : MonoBehaviour, PlayerActions.IPlayerActions
         Vector2 movementVector = new Vector2(context.ReadValue<Vector2>().x, context.ReadValue<Vector2>().y);
         if (context.started)
         {
-            // Movement is scaled by force * 10 * Time.deltaTime; for example force 1 at 0.02 s per
-            // frame gives a factor of 0.2 per unit of input.
-            rb.velocity = new Vector3(transform.forward.x * movementVector.x * force * 10 * Time.deltaTime, transform.forward.y  * movementVector.y * force * 10 * Time.deltaTime, transform.forward.z  * movementVector.y * force * 10 * Time.deltaTime);
+            // Input y moves along forward and input x along right, at force * 10 units per second
+            // for each unit of input.
+            rb.velocity = (transform.forward * movementVector.y + transform.right * movementVector.x) * force * 10;
         }
         else if (context.performed)
         {
-            rb.velocity = new Vector3(transform.forward.x * movementVector.x*force*10*Time.deltaTime, transform.forward.y * movementVector.y * force * 10 * Time.deltaTime, transform.forward.z * movementVector.y * force * 10 * Time.deltaTime);
+            rb.velocity = (transform.forward * movementVector.y + transform.right * movementVector.x) * force * 10;
         }
         else if (context.canceled)
         {
@@ -58,11 +58,11 @@ public class PlayerActionsExample : MonoBehaviour, PlayerActions.IPlayerActions
         {
             // The yaw step is input x * 0.3 * force; for example force 1 and full right input turn
             // 0.3 degrees per callback.
-            transform.Rotate(transform.eulerAngles.x, context.ReadValue<Vector2>().x * (3* force/10), transform.eulerAngles.y);
+            transform.Rotate(0, context.ReadValue<Vector2>().x * (3* force/10), 0);
         }
         else if (context.performed)
         {
-            transform.Rotate(transform.eulerAngles.x, context.ReadValue<Vector2>().x * (3 * force / 10), transform.eulerAngles.y);
+            transform.Rotate(0, context.ReadValue<Vector2>().x * (3 * force / 10), 0);
         }
         else if (context.canceled)
         {

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -15,21 +16,22 @@ public class VirtualButton : VirtualObject, IPointerDownHandler, IPointerUpHandl
 
     [SerializeField]
     protected InputActionProperty inputProperty;
+    private Action<InputAction.CallbackContext> onStarted;
 
     #endregion
     #region Core Methods
     public void OnPointerDown(PointerEventData eventData)
     {
-        // Each press adds one more handler to the action and none is ever removed, so handlers
-        // pile up with repeated presses.
-        inputProperty.action.started += ctx => { OnStateChanged(true); IsPressed = true; };
+        // The press handler stays on the action until the release removes it.
+        inputProperty.action.started += onStarted = ctx => { OnStateChanged(true); IsPressed = true; };
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        // The release state is set when the action's performed phase fires, not at the moment of
-        // pointer up.
-        inputProperty.action.performed += ctx => { OnStateChanged(false); IsPressed = false; };
+        // The release state is set at the moment of pointer up.
+        inputProperty.action.started -= onStarted;
+        OnStateChanged(false);
+        IsPressed = false;
     }
 
     #endregion

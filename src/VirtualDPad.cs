@@ -44,34 +44,34 @@ public class VirtualDPad : VirtualObject, IPointerDownHandler, IPointerUpHandler
     [SerializeField]
     protected bool clampMovement = true;
     private InputAction inputAction;
+    private Action<InputAction.CallbackContext> onPerformed;
     #endregion
     #region Events
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        // Each press subscribes again, so after n presses every performed event runs the
-        // calculation n times.
+        // The press handler stays on the action until the release removes it.
         if (dPadDirection.Equals(VirtualDPadDirection.Both))
         {
-            action.performed += ctx => { CalculateBothUsagePad(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
+            action.performed += onPerformed = ctx => { CalculateBothUsagePad(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
         }
         else if (dPadDirection.Equals(VirtualDPadDirection.Horizontal))
         {
-            action.performed += ctx => { CalculateUsageInOneDirection(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
+            action.performed += onPerformed = ctx => { CalculateUsageInOneDirection(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
         }
         else if (dPadDirection.Equals(VirtualDPadDirection.Vertical))
         {
-            action.performed += ctx => { CalculateUsageInOneDirection(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
+            action.performed += onPerformed = ctx => { CalculateUsageInOneDirection(ctx.ReadValue<Vector2>()); OnStateChanged(IsPressed); };
         }
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
         inputAction = null;
-        // The field holds the same action that the press handlers use, so the reset runs on that
-        // action's performed event too.
+        // The release removes the press handler and resets at once.
         inputAction = action;
-        inputAction.performed += _ => ResetObject();
+        inputAction.performed -= onPerformed;
+        ResetObject();
     }
 
     #endregion
@@ -117,9 +117,9 @@ public class VirtualDPad : VirtualObject, IPointerDownHandler, IPointerUpHandler
                 }
                 else
                 {
-                    // The value being clamped is a normalized component, which always lies in [-1,
-                    // 1], so a range of 1 or more leaves it unchanged.
-                    MoveObject(Mathf.Clamp(direction.x, -range, range), anchoredPosition.y);
+                    // The clamped path limits the input to range; for example input x 4 with range 2
+                    // gives an offset of 2.
+                    MoveObject(Mathf.Clamp(converted.x, -range, range), anchoredPosition.y);
                 }
                 break;
             case VirtualDPadDirection.Vertical:
@@ -129,7 +129,7 @@ public class VirtualDPad : VirtualObject, IPointerDownHandler, IPointerUpHandler
                 }
                 else
                 {
-                    MoveObject(anchoredPosition.x, Mathf.Clamp(direction.y, -range, range));
+                    MoveObject(anchoredPosition.x, Mathf.Clamp(converted.y, -range, range));
                 }
                 break;
         }

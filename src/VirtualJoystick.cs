@@ -36,28 +36,29 @@ public class VirtualJoystick : VirtualObject, IPointerDownHandler, IPointerUpHan
     protected VirtualJoystickType type = VirtualJoystickType.Fixed;
     [SerializeField]
     protected InputActionProperty inputProperty;
+    private Action<InputAction.CallbackContext> onPerformed;
 
     #endregion
     #region Events
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        // Each press adds another performed handler, and none is removed on release.
+        // The press handler stays on the action until the release removes it.
         if (type.Equals(VirtualJoystickType.Fixed))
         {
-            inputProperty.action.performed += ctx => OnChanged(ctx.ReadValue<Vector2>());
+            inputProperty.action.performed += onPerformed = ctx => OnChanged(ctx.ReadValue<Vector2>());
         }
         else if (type.Equals(VirtualJoystickType.Floating))
         {
             // Floating input is measured relative to the current anchored position of this rect.
-            inputProperty.action.performed += ctx => OnChanged(ctx.ReadValue<Vector2>() - new Vector2(rectTransform.anchoredPosition.x, rectTransform.anchoredPosition.y));
+            inputProperty.action.performed += onPerformed = ctx => OnChanged(ctx.ReadValue<Vector2>() - new Vector2(rectTransform.anchoredPosition.x, rectTransform.anchoredPosition.y));
         }
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        // The reset is called directly on release, unlike the button and the pad, which wait for
-        // an action event.
+        // The release removes the press handler and resets at once.
+        inputProperty.action.performed -= onPerformed;
         ResetObject();
     }
 

@@ -34,16 +34,14 @@ namespace UnityEngine.InputSystem
     public class InputAction
     {
         internal readonly string binding;
-        private readonly bool tap;
         private bool inProgress;
 
         /// <summary>
-        /// An action bound to one control path; with interactions "tap" a press starts it and the release performs it.
+        /// An action bound to one control path.
         /// </summary>
-        public InputAction(string name = null, string binding = null, string interactions = null)
+        public InputAction(string name = null, string binding = null)
         {
             this.binding = binding;
-            tap = interactions == "tap";
         }
 
         public event Action<CallbackContext> started;
@@ -59,8 +57,8 @@ namespace UnityEngine.InputSystem
         }
 
         /// <summary>
-        /// The first value that isn't zero starts the action, and performs it unless it waits for a tap; each later
-        /// change performs it again; back to zero cancels it, or performs a tap.
+        /// The first value that isn't zero starts the action and performs it; each later change performs it again; back
+        /// to zero cancels it.
         /// </summary>
         internal void Change(object value, bool zero)
         {
@@ -71,15 +69,12 @@ namespace UnityEngine.InputSystem
                     inProgress = true;
                     started?.Invoke(new CallbackContext(InputActionPhase.Started, value));
                 }
-                if (!tap)
-                {
-                    performed?.Invoke(new CallbackContext(InputActionPhase.Performed, value));
-                }
+                performed?.Invoke(new CallbackContext(InputActionPhase.Performed, value));
             }
             else if (inProgress)
             {
                 inProgress = false;
-                (tap ? performed : canceled)?.Invoke(new CallbackContext(tap ? InputActionPhase.Performed : InputActionPhase.Canceled, value));
+                canceled?.Invoke(new CallbackContext(InputActionPhase.Canceled, value));
             }
         }
 

@@ -13,7 +13,7 @@ public class ControlTests
     private static T Control<T>(string actionField, string path, params (string field, object value)[] fields) where T : Component
     {
         T control = new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T)).GetComponent<T>();
-        InputAction action = new InputAction(path, binding: path, interactions: typeof(T) == typeof(VirtualButton) ? "tap" : null);
+        InputAction action = new InputAction(path, binding: path);
         Inspector.Set(control, actionField, actionField == "action" ? action : new InputActionProperty(action));
         foreach ((string field, object value) in fields)
         {
@@ -40,11 +40,13 @@ public class ControlTests
         ((IPointerUpHandler)button).OnPointerUp(pointer);
         InputSystem.Set("<Test>/button", 0f);
         Assert.False(button.IsPressed);
+        InputSystem.Set("<Test>/button", 1f);
+        Assert.False(button.IsPressed);
         Assert.Equal(new[] { true, false }, states);
     }
 
     [Fact]
-    public void DPadPutsTheKnobAtRangeAndResetsOnTheNextEventAfterRelease()
+    public void DPadPutsTheKnobAtRangeAndResetsOnRelease()
     {
         VirtualDPad dPad = Control<VirtualDPad>("action", "<Test>/pad", ("range", 2f));
         ((IPointerDownHandler)dPad).OnPointerDown(pointer);
@@ -53,19 +55,19 @@ public class ControlTests
         Assert.True(dPad.IsPressed);
 
         ((IPointerUpHandler)dPad).OnPointerUp(pointer);
+        Assert.False(dPad.IsPressed);
         InputSystem.Set("<Test>/pad", new Vector2(1, 0));
         Assert.Equal(new Vector2(), Knob(dPad).anchoredPosition);
-        Assert.False(dPad.IsPressed);
     }
 
     [Theory]
-    [InlineData(VirtualDPadDirection.Horizontal, false, 0.4f, 1f)]
-    [InlineData(VirtualDPadDirection.Horizontal, true, 0.5f, 1f)]
-    [InlineData(VirtualDPadDirection.Vertical, false, 9f, -0.3f)]
-    [InlineData(VirtualDPadDirection.Vertical, true, 9f, -0.5f)]
+    [InlineData(VirtualDPadDirection.Horizontal, false, 1.6f, 1f)]
+    [InlineData(VirtualDPadDirection.Horizontal, true, 2f, 1f)]
+    [InlineData(VirtualDPadDirection.Vertical, false, 9f, -1.2f)]
+    [InlineData(VirtualDPadDirection.Vertical, true, 9f, -2f)]
     public void DPadInOneDirectionMovesAlongOneAxisOnly(VirtualDPadDirection mode, bool clamp, float x, float y)
     {
-        VirtualDPad dPad = Control<VirtualDPad>("action", "<Test>/pad" + mode + clamp, ("range", 0.5f), ("dPadDirection", mode), ("clampMovement", clamp));
+        VirtualDPad dPad = Control<VirtualDPad>("action", "<Test>/pad" + mode + clamp, ("range", 2f), ("dPadDirection", mode), ("clampMovement", clamp));
         Knob(dPad).anchoredPosition = new Vector2(9, 1);
         ((IPointerDownHandler)dPad).OnPointerDown(pointer);
         InputSystem.Set("<Test>/pad" + mode + clamp, new Vector2(4, -3));
@@ -86,6 +88,7 @@ public class ControlTests
         Assert.Equal(new Vector2(x, y), Knob(joystick).anchoredPosition);
 
         ((IPointerUpHandler)joystick).OnPointerUp(pointer);
+        InputSystem.Set("<Test>/stick" + type + clamp, new Vector2(inputX, inputY));
         Assert.Equal(new Vector2(), Knob(joystick).anchoredPosition);
     }
 
@@ -107,18 +110,19 @@ public class ControlTests
     }
 
     [Fact]
-    public void PlayerActionsExampleMovesAlongForwardAndTurnsWithTheRightStick()
+    public void PlayerActionsExampleStrafesAlongRightAndTurnsOnlyItsYaw()
     {
         GameObject body = new GameObject("Player3D", typeof(Rigidbody), typeof(PlayerActionsExample));
+        body.transform.eulerAngles = new Vector3(10, 0, 0);
         InputSystem.Set("<Gamepad>/rightStick", new Vector2(1, 0));
-        Assert.Equal(0.6f, body.transform.eulerAngles.y, 4);
+        Assert.Equal("(10.00, 0.60, 0.00)", body.transform.eulerAngles.ToString());
         InputSystem.Set("<Gamepad>/rightStick", new Vector2());
 
         body.transform.eulerAngles = new Vector3(0, 90, 0);
         InputSystem.Set("<Gamepad>/leftStick", new Vector2(1, 0));
         Vector3 velocity = body.GetComponent<Rigidbody>().velocity;
-        Assert.Equal(0.2f, velocity.x, 4);
-        Assert.Equal(0f, velocity.z, 4);
+        Assert.Equal(0f, velocity.x, 4);
+        Assert.Equal(-10f, velocity.z, 4);
         InputSystem.Set("<Gamepad>/leftStick", new Vector2());
         Assert.Equal(0f, body.GetComponent<Rigidbody>().velocity.x);
     }
