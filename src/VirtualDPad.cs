@@ -43,7 +43,6 @@ public class VirtualDPad : VirtualObject, IPointerDownHandler, IPointerUpHandler
     protected VirtualDPadDirection dPadDirection = VirtualDPadDirection.Both;
     [SerializeField]
     protected bool clampMovement = true;
-    private InputAction inputAction;
     private Action<InputAction.CallbackContext> onPerformed;
     #endregion
     #region Events
@@ -67,10 +66,8 @@ public class VirtualDPad : VirtualObject, IPointerDownHandler, IPointerUpHandler
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        inputAction = null;
         // The release removes the press handler and resets at once.
-        inputAction = action;
-        inputAction.performed -= onPerformed;
+        action.performed -= onPerformed;
         ResetObject();
     }
 
