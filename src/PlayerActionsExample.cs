@@ -35,7 +35,7 @@ public class PlayerActionsExample : MonoBehaviour, PlayerActions.IPlayerActions
         // Velocity is zeroed on every callback, so any phase that sets nothing leaves the body
         // stopped.
         rb.velocity = new Vector3();
-        Vector2 movementVector = new Vector2(context.ReadValue<Vector2>().x, context.ReadValue<Vector2>().y);
+        Vector2 movementVector = context.ReadValue<Vector2>();
         if (context.started)
         {
             // Input y moves along forward and input x along right, at force * 10 units per second

@@ -33,7 +33,7 @@ public class PlayerControllerExample : MonoBehaviour, PlayerActions.IPlayerActio
         // Velocity is cleared first, so the started phase, which sets nothing, leaves the body at
         // rest.
         rb.velocity = new Vector2();
-        Vector2 movementVector = new Vector2(context.ReadValue<Vector2>().x, context.ReadValue<Vector2>().y);
+        Vector2 movementVector = context.ReadValue<Vector2>();
         if (context.started)
         {
         }
