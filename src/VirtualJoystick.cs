@@ -51,7 +51,7 @@ public class VirtualJoystick : VirtualObject, IPointerDownHandler, IPointerUpHan
         else if (type.Equals(VirtualJoystickType.Floating))
         {
             // Floating input is measured relative to the current anchored position of this rect.
-            inputProperty.action.performed += onPerformed = ctx => OnChanged(ctx.ReadValue<Vector2>() - new Vector2(rectTransform.anchoredPosition.x, rectTransform.anchoredPosition.y));
+            inputProperty.action.performed += onPerformed = ctx => OnChanged(ctx.ReadValue<Vector2>() - anchoredPosition);
         }
     }
 
@@ -88,7 +88,7 @@ public class VirtualJoystick : VirtualObject, IPointerDownHandler, IPointerUpHan
         else if ((!clampMovement) && (type.Equals(VirtualJoystickType.Floating)))
         {
             // For floating sticks the offset is added back onto the rect's anchored position.
-            MoveObject(direction * range + new Vector2(rectTransform.anchoredPosition.x, rectTransform.anchoredPosition.y));
+            MoveObject(direction * range + anchoredPosition);
         }
         else if ((clampMovement) && (type.Equals(VirtualJoystickType.Floating)))
         {

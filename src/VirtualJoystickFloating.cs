@@ -28,7 +28,7 @@ public class VirtualJoystickFloating : VirtualJoystick, IPointerDownHandler, IPo
         inputProperty.action.performed += ActionPerformed;
         // Stores the knob's position at the moment of pressing as the centre for every later
         // offset.
-        centerPostion = new Vector2(anchoredPosition.x, anchoredPosition.y);
+        centerPostion = anchoredPosition;
        
     }
 
